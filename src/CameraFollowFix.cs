@@ -16,6 +16,7 @@ public class CameraFollowFix : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        AspectRatioBoxChange();
         FollowPlayer();
     }
 
@@ -35,7 +36,7 @@ public class CameraFollowFix : MonoBehaviour
         }
         if(Camera.main.aspect >= 1.25f && Camera.main.aspect < 1.3f)
         {
-            cameraBox.size = new Vector2(36f, 14.33f);
+            cameraBox.size = new Vector2(18f, 14.33f);
         }
         if(Camera.main.aspect >= 1.3f && Camera.main.aspect < 1.4f)
         {

@@ -23,8 +23,8 @@ public class LeverBehaviour : MonoBehaviour
         // triggerEntered is set by any collider entering, not only the scientist.
         if(Input.GetKeyDown(KeyCode.E) && triggerEntered)
             switched = true;
-        // switched is never reset, so once pulled this block runs every frame, keeping the door
-        // gone and the open-door sprite shown.
+        // The pull's effects happen once per pull; the door stays gone and the open-door sprite
+        // stays shown.
         if(switched == true)
         {
             ChangeTheDamnSprite();
@@ -36,6 +36,7 @@ public class LeverBehaviour : MonoBehaviour
             GameObject doorOpen = GameObject.FindGameObjectWithTag("DoorOpen");
             doorOpen.GetComponent<SpriteRenderer>().enabled = true;
             spriteRenderer.sprite = sprite2;
+            switched = false;
         }
     }
 
