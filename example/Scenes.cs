@@ -29,12 +29,7 @@ public static class Scenes
         return g;
     }
 
-    static Collider Solid(GameObject g, bool trigger = false)
-    {
-        var c = g.AddComponent<Collider>();
-        c.isTrigger = trigger;
-        return c;
-    }
+    static void Solid(GameObject g, bool trigger = false) => g.AddComponent<Collider>().isTrigger = trigger;
 
     static SpriteRenderer Shown(GameObject g, string sprite = null)
     {

@@ -109,14 +109,14 @@ namespace UnityEngine
         /// is a trigger, the trigger messages; the 2D forms where both carry 2D colliders. Disabled scripts get them too.</summary>
         public static void Touch(GameObject a, GameObject b, bool start = true)
         {
-            bool flat = a.GetComponent<Collider2D>() != null && b.GetComponent<Collider2D>() != null;
-            bool trigger = flat ? a.GetComponent<Collider2D>().isTrigger || b.GetComponent<Collider2D>().isTrigger
-                : a.GetComponent<Collider>()?.isTrigger == true || b.GetComponent<Collider>()?.isTrigger == true;
+            Collider2D a2 = a.GetComponent<Collider2D>(), b2 = b.GetComponent<Collider2D>();
+            Collider a3 = a.GetComponent<Collider>(), b3 = b.GetComponent<Collider>();
+            bool flat = a2 != null && b2 != null;
+            bool trigger = flat ? a2.isTrigger || b2.isTrigger : a3?.isTrigger == true || b3?.isTrigger == true;
             string message = (trigger ? "OnTrigger" : "OnCollision") + (start ? "Enter" : "Exit") + (flat ? "2D" : "");
-            foreach (var (self, other) in new[] { (a, b), (b, a) })
+            foreach (var (self, other, its) in new[] { (a, b, flat ? (object)b2 : b3), (b, a, flat ? (object)a2 : a3) })
             {
-                object with = trigger ? (flat ? other.GetComponent<Collider2D>() : other.GetComponent<Collider>())
-                    : flat ? new Collision2D { gameObject = other } : new Collision { gameObject = other };
+                object with = trigger ? its : flat ? new Collision2D { gameObject = other } : new Collision { gameObject = other };
                 foreach (var m in self.GetComponents<MonoBehaviour>())
                     Send(m, message, with);
             }
