@@ -124,7 +124,7 @@ public static class Scenes
         var player = Make("Player", "Player");
         player.AddComponent<BoxCollider2D>();
         Solid(player);
-        Make("CameraSpot", "MainCamera", 30, 5, -10);
+        Make("CameraSpot", "CamTarget", 30, 5, -10);
         var camera = Make("Main Camera", "MainCamera", 0, 0, -10);
         camera.AddComponent<Camera>();
         camera.AddComponent<BoxCollider2D>();

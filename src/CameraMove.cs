@@ -7,7 +7,7 @@ public class CameraMove : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        camTarget = GameObject.FindGameObjectWithTag("MainCamera");
+        camTarget = GameObject.FindGameObjectWithTag("CamTarget");
     }
 
     /// <summary>
