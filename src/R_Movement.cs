@@ -21,9 +21,9 @@ public class R_Movement : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        GameObject R_Player = GameObject.FindGameObjectWithTag("MainCamera");
+        GameObject mainCamera = GameObject.FindGameObjectWithTag("MainCamera");
         // The robot only moves while CameraFollow on the main camera says the robot is active.
-        if(R_Player.GetComponent<CameraFollow>().scientist == false)
+        if(mainCamera.GetComponent<CameraFollow>().scientist == false)
             RobotMovement();
     }
     void OnCollisionEnter(Collision col)

@@ -17,10 +17,10 @@ public class S_Movement : MonoBehaviour
     }
     public void Update()
     {
-        GameObject S_Player = GameObject.FindGameObjectWithTag("MainCamera");
+        GameObject mainCamera = GameObject.FindGameObjectWithTag("MainCamera");
         // The scientist only moves while CameraFollow on the main camera says the scientist is
         // active.
-        if(S_Player.GetComponent<CameraFollow>().scientist == true)
+        if(mainCamera.GetComponent<CameraFollow>().scientist == true)
         {
             PlayerMovement();
             float move_speed = Input.GetAxis("Horizontal");
