@@ -25,10 +25,10 @@ public class ButttonBehaviour : MonoBehaviour
     {
         if(col.gameObject.tag == "Robot")
         {
-            Vector3 enemy = GameObject.FindGameObjectWithTag("Robot").transform.position;
+            Vector3 robotPosition = GameObject.FindGameObjectWithTag("Robot").transform.position;
             // Only counts as a press when the robot is above the button, so touching it from the
             // side does nothing; pushed is never cleared here.
-            if(enemy.y > gameObject.transform.position.y)
+            if(robotPosition.y > gameObject.transform.position.y)
                 pushed = true;
             if(pushed == true)
             {

@@ -30,9 +30,9 @@ public class CameraFollow : MonoBehaviour
             if(scientist)
             {
                 scientist = false;
-                GameObject particle = GameObject.FindGameObjectWithTag("Scientist");
+                GameObject scientistObject = GameObject.FindGameObjectWithTag("Scientist");
                 // Uses the same State value 3 that S_Movement sets while the robot is controlled.
-                particle.GetComponent<S_Movement>().anim.SetInteger("State", 3);
+                scientistObject.GetComponent<S_Movement>().anim.SetInteger("State", 3);
             }
             else
                 scientist = true;

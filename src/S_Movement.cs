@@ -41,12 +41,12 @@ public class S_Movement : MonoBehaviour
         // isGrounded is cleared after being set above, so a jump-pad bounce wins over the landing.
         if(col.gameObject.tag == "Robot")
         {
-            GameObject S_Player = GameObject.FindGameObjectWithTag("Robot");
-            if(S_Player.GetComponent<R_Movement>().modeSwitch)
+            GameObject robot = GameObject.FindGameObjectWithTag("Robot");
+            if(robot.GetComponent<R_Movement>().modeSwitch)
             {
-                Vector3 enemy = GameObject.FindGameObjectWithTag("Robot").transform.position;
+                Vector3 robotPosition = GameObject.FindGameObjectWithTag("Robot").transform.position;
                 // Bounces only when the scientist lands on top of a robot in jump-pad mode.
-                if(enemy.y < gameObject.transform.position.y)
+                if(robotPosition.y < gameObject.transform.position.y)
                 {
                     rb.velocity = new Vector3(0, jumpPad, 0);
                     isGrounded = false;
